@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Xml;
+
+namespace Servicio_Notificacion
+{
+   
+    public class Service1 : IService1
+    {
+        public void SuscribirMiTelefono(Guid IdTelefono, string canalURI)
+        {
+            Uri URIRecibida = new Uri(canalURI);
+            if (URISuscripcion.ContainsKey(IdTelefono))
+            {
+                URISuscripcion[IdTelefono] = URIRecibida;
+            }
+            else
+            {
+                URISuscripcion.Add(IdTelefono, URIRecibida);
+            }
+        }
+        public void InsertarInformacionRaw(string mensajeRaw)
+        {
+            UTF8Encoding encoding = new UTF8Encoding();
+            InsertarInformacionURLSuscritas(encoding.GetBytes(mensajeRaw), "raw");
+        }
+        public void InsertaToast(string tituloToast, string mensajeToast)
+        {
+            MemoryStream mmsToast = new MemoryStream();
+            XmlWriter xWriteToast = XmlWriter.Create(mmsToast);
+            xWriteToast.WriteStartDocument();
+
+            xWriteToast.WriteStartElement("wp", "Notification", "WPNotification");
+            xWriteToast.WriteStartElement("wp", "Toast", "WPNotification");
+            xWriteToast.WriteStartElement("wp", "Text1", "WPNotification");
+            xWriteToast.WriteValue(tituloToast);
+            xWriteToast.WriteEndElement();
+
+            xWriteToast.WriteStartElement("wp", "Text2", "WPNotification");
+            xWriteToast.WriteValue(mensajeToast);
+            xWriteToast.WriteEndElement();
+
+            xWriteToast.WriteEndElement();
+            xWriteToast.WriteEndDocument();
+            xWriteToast.Flush();
+            InsertarInformacionURLSuscritas(mmsToast.ToArray(), "toast");
+        }
+        public void InsertaInformacionTile(string tituloTile, int contadorTile, string direccionImagenTile)
+        {
+            MemoryStream mmsTitle = new MemoryStream();
+            XmlWriter xWriteTitle = XmlWriter.Create(mmsTitle);
+
+            xWriteTitle.WriteStartDocument();
+
+            xWriteTitle.WriteStartElement("wp", "Notification", "WPNotification");
+            xWriteTitle.WriteStartElement("wp", "Tile", "WPNotification");
+            xWriteTitle.WriteStartElement("wp", "BackgroundImage", "WPNotification");
+            
+            xWriteTitle.WriteValue(direccionImagenTile);
+            xWriteTitle.WriteEndElement();
+
+            xWriteTitle.WriteStartElement("wp", "Count", "WPNotification");
+            xWriteTitle.WriteValue(contadorTile);
+            xWriteTitle.WriteEndElement();
+
+            xWriteTitle.WriteStartElement("wp", "Title", "WPNotification");
+            xWriteTitle.WriteValue(tituloTile);
+            xWriteTitle.WriteEndElement();
+
+
+            xWriteTitle.WriteEndElement();
+            xWriteTitle.WriteEndDocument();
+            xWriteTitle.Flush();
+
+            InsertarInformacionURLSuscritas(mmsTitle.ToArray(), "tile");
+        }
+        private static void InsertarInformacionURLSuscritas(byte[] informacionRecibida, string tipoNotificacion)
+        {
+            foreach (Uri canalSubscrito in URISuscripcion.Values)
+            {
+                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(canalSubscrito);
+                webRequest.Method = "POST";
+                webRequest.ContentType = "text/xml";
+                webRequest.ContentLength = informacionRecibida.Length;
+                webRequest.Headers.Add("X-MessageID",Guid.NewGuid().ToString());
+                switch (tipoNotificacion)
+                {
+                    case "toast":
+                        webRequest.Headers["X-WindowsPhone-Target"] = "toast";
+                        webRequest.Headers.Add("X-NotificationClass", ((int)IntervalosDeValores.ToastInmediato).ToString());
+                        break;
+
+
+
+                    case "tile":
+                        webRequest.Headers["X-WindowsPhone-Target"] = "token";
+                        webRequest.Headers.Add("X-NotificationClass", ((int)IntervalosDeValores.TileInmediato).ToString());
+                        break;
+
+
+
+                    case "raw":
+                        webRequest.Headers.Add("X-NotificationClass", ((int)IntervalosDeValores.RawInmediato).ToString());
+                        break;
+                }
+                using (Stream requestStream = webRequest.GetRequestStream())
+                {
+                    requestStream.Write(informacionRecibida, 0, informacionRecibida.Length);
+                }
+                using (HttpWebResponse respuestaWebPush = (HttpWebResponse)webRequest.GetResponse())
+                {
+                }
+
+            }
+        }
+        private static Dictionary<Guid, Uri> URISuscripcion = new Dictionary<Guid, Uri>();
+
+        public enum IntervalosDeValores
+        {
+            TileInmediato = 1,
+            ToastInmediato,
+            RawInmediato
+        }
+    }
+}
