@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using AlmacenamientoSQL;
+using EjemploAlmacenamiento;
+using Xunit;
+
+namespace PruebasMono
+{
+    public class AlmacenamientoPruebas
+    {
+        [Fact]
+        public void GuardaContactosConIdDeLaBaseYLosConsultaPorApellido()
+        {
+            string archivo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sdf");
+            try
+            {
+                using (var contexto = new ContextoContactos(archivo))
+                {
+                    Assert.False(contexto.DatabaseExists());
+                    contexto.CreateDatabase();
+                    var ana = new Contacto { Id = "99", Nombre = "Ana", Apellido = "Torres" };
+                    var pablo = new Contacto { Nombre = "Pablo", Apellido = "Rivera", Correo = "pablo@correo.example" };
+                    contexto.Contactos.InsertOnSubmit(ana);
+                    contexto.Contactos.InsertOnSubmit(pablo);
+                    contexto.SubmitChanges();
+                    Assert.Equal("1", ana.Id);
+                    Assert.Equal("2", pablo.Id);
+                }
+                using (var contexto = new ContextoContactos(archivo))
+                {
+                    Assert.True(contexto.DatabaseExists());
+                    Contacto encontrado = contexto.Contactos.Where(c => c.Apellido == "Rivera").Single();
+                    Assert.Equal("2", encontrado.Id);
+                    Assert.Equal("pablo@correo.example", encontrado.Correo);
+                    Assert.Null(contexto.Contactos.SingleOrDefault(c => c.Id == "99"));
+                }
+            }
+            finally
+            {
+                File.Delete(archivo);
+            }
+        }
+    }
+}
