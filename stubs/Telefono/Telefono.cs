@@ -139,7 +139,13 @@ namespace Telefono
                 case Border borde: Recorrer(borde.Child, nivel, oculto, desactivado, visitar); break;
                 case UserControl control: Recorrer(control.Content, nivel, oculto, desactivado, visitar); break;
                 case ContentControl control when control.Content is UIElement: Recorrer(control.Content, nivel, oculto, desactivado, visitar); break;
-                case ListBox lista: lista.Items.OfType<UIElement>().ToList().ForEach(hijo => Recorrer(hijo, nivel + 1, oculto, desactivado, visitar)); break;
+                case ListBox lista:
+                    for (int i = 0; i < lista.Items.Count; i++)
+                    {
+                        visitar(new Item(lista, i), nivel + 1, oculto, desactivado);
+                        Recorrer(lista.Items[i] as UIElement, nivel + 2, oculto, desactivado, visitar);
+                    }
+                    break;
             }
         }
 
@@ -152,16 +158,22 @@ namespace Telefono
                 case TextBox caja: texto = "[" + caja.Text + "]"; break;
                 case Button boton when !(boton.Content is UIElement): texto = "<" + boton.Content + ">"; break;
                 case Image imagen when imagen.Source != null: texto = Describir((BitmapSource)imagen.Source); break;
-                case ListBox lista:
-                    texto = string.Concat(lista.Items.Select((item, i) => "\n" + new string(' ', 2 * nivel + 2) + (i == lista.SelectedIndex ? "* " : "- ")
-                        + i + (item is UIElement ? "" : " " + (lista.ItemTemplate == null ? item : Plantilla(lista.ItemTemplate, item)))));
-                    break;
+                case Border { Child: null }:
+                case ListBox: texto = ""; break;
+                case Item (ListBox lista, int i):
+                    object item = lista.Items[i];
+                    salida.WriteLine(new string(' ', 2 * nivel) + (i == lista.SelectedIndex ? "* " : "- ") + i
+                        + (item is UIElement ? "" : ": " + (lista.ItemTemplate == null ? item : Plantilla(lista.ItemTemplate, item))));
+                    return;
                 default: return;
             }
             var elementoConNombre = (FrameworkElement)elemento;
             salida.WriteLine(new string(' ', 2 * nivel) + elemento.GetType().Name + (elementoConNombre.Name == null ? "" : " " + elementoConNombre.Name)
                 + (oculto ? " (hidden)" : "") + (desactivado ? " (disabled)" : "") + ": " + texto);
         }
+
+        /// <summary>A list's item on the screen, marked * when selected.</summary>
+        private record Item(ListBox Lista, int Indice);
 
         /// <summary>An item as its template's first {Binding} shows it.</summary>
         private static object Plantilla(DataTemplate plantilla, object item)
