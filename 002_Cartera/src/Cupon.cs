@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
-using Microsoft.Phone.Notification;
 using ZXing;
 using System.Windows.Media.Imaging;
 
@@ -89,14 +86,14 @@ namespace Cartera
         }
 
         /// <summary>
-        /// Draws Codigo as a 400 by 200 Codabar image; Codigo must hold only characters Codabar
+        /// Draws Codigo as a 400 by 200 Code 39 image; Codigo must hold only characters Code 39
         /// accepts, or the writer fails.
         /// </summary>
         private BitmapSource GenerarCodigoBarras()
         {
             IBarcodeWriter barcodeWriter = new BarcodeWriter
             {
-                Format = BarcodeFormat.CODABAR,
+                Format = BarcodeFormat.CODE_39,
                 Options = new ZXing.Common.EncodingOptions { Width = 400, Height = 200 }
             };
             return barcodeWriter.Write(this.Codigo);

@@ -5,7 +5,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Input;
+using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 using Microsoft.Phone.Controls;
 
@@ -171,6 +173,26 @@ namespace System.Windows
             Escribir(pregunta);
             return Entrada.ReadLine()?.Trim() ?? "";
         }
+
+        /// <summary>An object's type and each property that holds a value.</summary>
+        internal static string Describir(object objeto) =>
+            objeto.GetType().Name + ": " + string.Join(", ", objeto.GetType().GetProperties()
+                .Where(p => p.GetIndexParameters().Length == 0)
+                .Select(p => (p.Name, Valor: p.GetValue(objeto)))
+                .Where(p => p.Valor != null && !(p.Valor is ICollection coleccion && coleccion.Count == 0))
+                .Select(p => p.Name + "=" + Texto(p.Valor)));
+
+        internal static string Texto(object valor) => valor switch
+        {
+            IDictionary diccionario => "{" + string.Join(", ", diccionario.Keys.Cast<object>().Select(k => k + ": " + Texto(diccionario[k]))) + "}",
+            BitmapImage { UriSource: not null } imagen => imagen.UriSource.OriginalString,
+            BitmapImage imagen => "image of " + imagen.Bytes?.Length + " bytes",
+            BitmapSource imagen => "image " + imagen.PixelWidth + "x" + imagen.PixelHeight,
+            Enum => valor.ToString(),
+            IFormattable formato => formato.ToString(null, CultureInfo.InvariantCulture),
+            _ when valor.GetType().Assembly == typeof(Consola).Assembly => "(" + Describir(valor) + ")",
+            _ => valor.ToString(),
+        };
     }
 }
 

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Runtime.Loader;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
@@ -157,7 +156,7 @@ namespace Telefono
                 case TextBlock bloque when !string.IsNullOrEmpty(bloque.Text): texto = bloque.Text; break;
                 case TextBox caja: texto = "[" + caja.Text + "]"; break;
                 case Button boton when !(boton.Content is UIElement): texto = "<" + boton.Content + ">"; break;
-                case Image imagen when imagen.Source != null: texto = Describir((BitmapSource)imagen.Source); break;
+                case Image imagen when imagen.Source != null: texto = Consola.Texto(imagen.Source); break;
                 case Border { Child: null }:
                 case ListBox: texto = ""; break;
                 case Item (ListBox lista, int i):
@@ -182,12 +181,5 @@ namespace Telefono
                 .Select(a => a.Value).FirstOrDefault(v => v.StartsWith("{Binding"));
             return ruta == null ? item : LectorXaml.Valor(item, ruta.Substring(8).Trim(' ', '}').Replace("Path=", ""));
         }
-
-        private static string Describir(BitmapSource imagen) => imagen switch
-        {
-            BitmapImage { UriSource: not null } bitmap => bitmap.UriSource.OriginalString,
-            BitmapImage bitmap => "image of " + bitmap.Bytes?.Length + " bytes",
-            _ => "image " + imagen.PixelWidth + "x" + imagen.PixelHeight,
-        };
     }
 }

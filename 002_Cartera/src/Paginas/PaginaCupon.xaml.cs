@@ -5,7 +5,6 @@ using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using Microsoft.Phone.Wallet;
 
 namespace Cartera
