@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Resources;
 using System.Windows;
 using System.Windows.Navigation;
-using System.Windows.Threading;
 using System.Windows.Markup;
 using LanzadoresSelectores.Resources;
 

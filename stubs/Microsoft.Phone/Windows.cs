@@ -174,6 +174,8 @@ namespace System.Windows
             return Entrada.ReadLine()?.Trim() ?? "";
         }
 
+        internal static void Mostrar(object tarea) => Escribir(Describir(tarea));
+
         /// <summary>An object's type and each property that holds a value.</summary>
         internal static string Describir(object objeto) =>
             objeto.GetType().Name + ": " + string.Join(", ", objeto.GetType().GetProperties()
