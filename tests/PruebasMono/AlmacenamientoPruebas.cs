@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Linq;
 using AlmacenamientoSQL;
 using EjemploAlmacenamiento;
@@ -8,8 +11,23 @@ namespace PruebasMono
 {
     public class AlmacenamientoPruebas
     {
+        /// <summary>Mono's WCF leaves a completed TransactionScope on the threads where it opened a channel
+        /// factory, and LINQ to SQL trips over it; the model runs on a thread of its own.</summary>
         [Fact]
         public void GuardaContactosConIdDeLaBaseYLosConsultaPorApellido()
+        {
+            Exception fallo = null;
+            var hilo = new Thread(() =>
+            {
+                try { GuardarYConsultar(); }
+                catch (Exception ex) { fallo = ex; }
+            });
+            hilo.Start();
+            hilo.Join();
+            if (fallo != null) ExceptionDispatchInfo.Capture(fallo).Throw();
+        }
+
+        private static void GuardarYConsultar()
         {
             string archivo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sdf");
             try
