@@ -150,7 +150,6 @@ namespace System.Windows.Navigation
         internal NavigationFailedEventArgs(Uri uri, Exception exception) { Uri = uri; Exception = exception; }
         public Uri Uri { get; }
         public Exception Exception { get; }
-        public bool Handled { get; set; }
     }
 
     public class JournalEntry
@@ -172,7 +171,6 @@ namespace System.Windows.Navigation
 
         internal NavigationService(Microsoft.Phone.Controls.PhoneApplicationFrame marco) { this.marco = marco; }
 
-        public bool CanGoBack => marco.CanGoBack;
         public bool Navigate(Uri source) => marco.Navigate(source);
         public void GoBack() => marco.GoBack();
     }

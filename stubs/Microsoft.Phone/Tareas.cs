@@ -15,8 +15,6 @@ namespace Microsoft.Phone.Tasks
 
     public class TaskEventArgs : EventArgs
     {
-        public TaskEventArgs() { }
-        public TaskEventArgs(TaskResult taskResult) { TaskResult = taskResult; }
         public TaskResult TaskResult { get; set; }
         public Exception Error { get; internal set; }
     }

@@ -218,9 +218,8 @@ namespace System.Windows.Resources
 {
     public class StreamResourceInfo
     {
-        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; ContentType = contentType; }
+        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; }
         public Stream Stream { get; }
-        public string ContentType { get; }
     }
 }
 
