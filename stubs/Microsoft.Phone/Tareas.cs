@@ -51,6 +51,12 @@ namespace Microsoft.Phone.Tasks
     {
         public Stream ChosenPhoto { get; internal set; }
         public string OriginalFileName { get; internal set; }
+
+        internal void Cargar(string archivo)
+        {
+            ChosenPhoto = new MemoryStream(File.ReadAllBytes(archivo));
+            OriginalFileName = archivo;
+        }
     }
 
     public class EmailResult : TaskEventArgs
@@ -69,18 +75,14 @@ namespace Microsoft.Phone.Tasks
     {
         internal override string Pregunta => "(photo file path, empty to cancel)";
 
-        internal override void Elegir(PhotoResult resultado, string respuesta)
-        {
-            resultado.ChosenPhoto = new MemoryStream(File.ReadAllBytes(respuesta));
-            resultado.OriginalFileName = respuesta;
-        }
+        internal override void Elegir(PhotoResult resultado, string respuesta) => resultado.Cargar(respuesta);
     }
 
     public class PhotoChooserTask : ChooserBase<PhotoResult>
     {
         internal override string Pregunta => "(photo file path, empty to cancel)";
 
-        internal override void Elegir(PhotoResult resultado, string respuesta) => new CameraCaptureTask().Elegir(resultado, respuesta);
+        internal override void Elegir(PhotoResult resultado, string respuesta) => resultado.Cargar(respuesta);
     }
 
     public class EmailAddressChooserTask : ChooserBase<EmailResult>

@@ -16,7 +16,6 @@ namespace Microsoft.Phone.Controls
     public class PhoneApplicationFrame : ContentControl
     {
         private readonly Stack<JournalEntry> atras = new Stack<JournalEntry>();
-        private Uri actual;
 
         public PhoneApplicationFrame()
         {
@@ -50,7 +49,7 @@ namespace Microsoft.Phone.Controls
                 pagina.NavigationContext = new NavigationContext((partes.Length > 1 ? partes[1] : "")
                     .Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).Select(par => par.Split(new[] { '=' }, 2))
                     .ToDictionary(par => Uri.UnescapeDataString(par[0]), par => par.Length > 1 ? Uri.UnescapeDataString(par[1]) : ""));
-                if (Content != null) atras.Push(new JournalEntry(actual, Content));
+                if (Content != null) atras.Push(new JournalEntry(Actual, Content));
                 Mostrar(pagina, source, NavigationMode.New);
                 return true;
             }
@@ -65,13 +64,13 @@ namespace Microsoft.Phone.Controls
         private void Mostrar(Page pagina, Uri uri, NavigationMode modo)
         {
             Content = pagina;
-            actual = uri;
+            Actual = uri;
             var argumentos = new NavigationEventArgs(pagina, uri, modo);
             pagina.OnNavigatedTo(argumentos);
             Navigated?.Invoke(this, argumentos);
         }
 
-        internal Uri Actual => actual;
+        internal Uri Actual { get; private set; }
     }
 }
 
