@@ -47,6 +47,7 @@ namespace System.Data.SqlServerCe
         private static readonly Regex Identidad = new Regex(@"Int NOT NULL IDENTITY", RegexOptions.IgnoreCase);
         private static readonly Regex ClavePrimaria = new Regex(@",\s*CONSTRAINT \[[^\]]*\] PRIMARY KEY \([^)]*\)", RegexOptions.IgnoreCase);
         private static readonly Regex UltimaIdentidad = new Regex(@"CONVERT\([^@]*@@IDENTITY\)", RegexOptions.IgnoreCase);
+        private static readonly Regex Primeras = new Regex(@"^(\s*SELECT) TOP \(([^)]+)\)", RegexOptions.IgnoreCase);
 
         private readonly SqliteCommand interna = new SqliteCommand();
         private SqlCeConnection conexion;
@@ -71,12 +72,16 @@ namespace System.Data.SqlServerCe
             set { transaccion = (SqlCeTransaction)value; interna.Transaction = transaccion?.Interna; }
         }
 
-        /// <summary>SQL CE's identity column and its @@IDENTITY, in SQLite's words.</summary>
+        /// <summary>SQL CE's identity column, its @@IDENTITY and a leading SELECT TOP (n), in SQLite's words.
+        /// A TOP inside a subquery (Take(2).Count()) stays unsupported.</summary>
         private static string Reescribir(string sql)
         {
             if (sql == null) return null;
             if (Identidad.IsMatch(sql) && ClavePrimaria.IsMatch(sql))
                 sql = ClavePrimaria.Replace(Identidad.Replace(sql, "INTEGER PRIMARY KEY AUTOINCREMENT"), "");
+            Match primeras = Primeras.Match(sql);
+            if (primeras.Success)
+                sql = primeras.Groups[1].Value + sql.Substring(primeras.Length) + " LIMIT " + primeras.Groups[2].Value;
             return UltimaIdentidad.Replace(sql, "last_insert_rowid()");
         }
 

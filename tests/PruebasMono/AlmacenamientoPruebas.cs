@@ -51,6 +51,8 @@ namespace PruebasMono
                     Assert.Equal("2", encontrado.Id);
                     Assert.Equal("pablo@correo.example", encontrado.Correo);
                     Assert.Null(contexto.Contactos.SingleOrDefault(c => c.Id == "99"));
+                    Assert.Equal("1", contexto.Contactos.FirstOrDefault(c => c.Apellido == "Torres").Id);
+                    Assert.Null(contexto.Contactos.FirstOrDefault(c => c.Apellido == "Lopez"));
                 }
             }
             finally
