@@ -7,10 +7,7 @@ using ZXing.Rendering;
 
 namespace ZXing
 {
-    public class BarcodeWriter : BarcodeWriter<WriteableBitmap>, IBarcodeWriter
-    {
-        public BarcodeWriter() { Renderer = new RenderizadorPixeles(); }
-    }
+    public class BarcodeWriter : BarcodeWriter<WriteableBitmap>, IBarcodeWriter { }
 
     public static class BarcodeWriterExtensions
     {

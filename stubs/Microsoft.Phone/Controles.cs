@@ -79,12 +79,7 @@ namespace System.Windows.Controls
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    public class SelectionChangedEventArgs : RoutedEventArgs
-    {
-        public SelectionChangedEventArgs(IList removedItems, IList addedItems) { RemovedItems = removedItems; AddedItems = addedItems; }
-        public IList RemovedItems { get; }
-        public IList AddedItems { get; }
-    }
+    public class SelectionChangedEventArgs : RoutedEventArgs { }
 
     public class ListBox : Control
     {
@@ -116,10 +111,8 @@ namespace System.Windows.Controls
             set
             {
                 if (value == seleccionado) return;
-                object anterior = SelectedItem;
                 seleccionado = value;
-                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(
-                    anterior == null ? new object[0] : new[] { anterior }, SelectedItem == null ? new object[0] : new[] { SelectedItem }));
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
             }
         }
     }
@@ -135,22 +128,15 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Navigation
 {
-    public enum NavigationMode { New, Back, Forward, Refresh, Reset }
+    public enum NavigationMode { New, Back, Refresh, Reset }
 
     public class NavigationEventArgs : EventArgs
     {
-        internal NavigationEventArgs(object content, Uri uri, NavigationMode mode) { Content = content; Uri = uri; NavigationMode = mode; }
-        public object Content { get; }
-        public Uri Uri { get; }
+        internal NavigationEventArgs(NavigationMode mode) { NavigationMode = mode; }
         public NavigationMode NavigationMode { get; }
     }
 
-    public class NavigationFailedEventArgs : EventArgs
-    {
-        internal NavigationFailedEventArgs(Uri uri, Exception exception) { Uri = uri; Exception = exception; }
-        public Uri Uri { get; }
-        public Exception Exception { get; }
-    }
+    public class NavigationFailedEventArgs : EventArgs { }
 
     public class JournalEntry
     {
@@ -172,6 +158,5 @@ namespace System.Windows.Navigation
         internal NavigationService(Microsoft.Phone.Controls.PhoneApplicationFrame marco) { this.marco = marco; }
 
         public bool Navigate(Uri source) => marco.Navigate(source);
-        public void GoBack() => marco.GoBack();
     }
 }

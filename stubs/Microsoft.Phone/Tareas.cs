@@ -16,7 +16,6 @@ namespace Microsoft.Phone.Tasks
     public class TaskEventArgs : EventArgs
     {
         public TaskResult TaskResult { get; set; }
-        public Exception Error { get; internal set; }
     }
 
     public abstract class ChooserBase<TTaskEventArgs> where TTaskEventArgs : TaskEventArgs, new()
@@ -118,7 +117,7 @@ namespace Microsoft.Phone.Tasks
         public string DisplayName { get; set; }
     }
 
-    public enum ConnectionSettingsType { WiFi, Bluetooth, Cellular, AirplaneMode }
+    public enum ConnectionSettingsType { WiFi }
 
     public class ConnectionSettingsTask
     {
@@ -164,12 +163,11 @@ namespace Microsoft.Phone.Tasks
         public void Show() => Consola.Mostrar(this);
     }
 
-    [Flags]
-    public enum MediaPlaybackControls { None = 0, Pause = 1, Stop = 2, FastForward = 4, Rewind = 8, Skip = 16, All = 31 }
+    public enum MediaPlaybackControls { All }
 
-    public enum MediaLocationType { None, Install, Data }
+    public enum MediaLocationType { Data }
 
-    public enum MediaPlayerOrientation { Landscape, Portrait }
+    public enum MediaPlayerOrientation { Portrait }
 
     public class MediaPlayerLauncher
     {
@@ -180,7 +178,7 @@ namespace Microsoft.Phone.Tasks
         public void Show() => Consola.Mostrar(this);
     }
 
-    public enum MarketplaceContentType { Applications = 1, Music = 2 }
+    public enum MarketplaceContentType { Applications }
 
     public class MarketplaceSearchTask
     {
@@ -252,7 +250,7 @@ namespace Microsoft.Phone.Tasks
 
 namespace Microsoft.Phone.UserData
 {
-    public enum AppointmentStatus { Free, Tentative, Busy, OutOfOffice }
+    public enum AppointmentStatus { Busy }
 }
 
 namespace System.Device.Location

@@ -38,7 +38,7 @@ namespace Microsoft.Phone.Controls
             {
                 if (xaml == null)
                 {
-                    NavigationFailed?.Invoke(this, new NavigationFailedEventArgs(source, new InvalidOperationException("No page at " + partes[0])));
+                    NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
                     return false;
                 }
                 string clase = (string)XElement.Load(xaml).Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
@@ -65,7 +65,7 @@ namespace Microsoft.Phone.Controls
         {
             Content = pagina;
             Actual = uri;
-            var argumentos = new NavigationEventArgs(pagina, uri, modo);
+            var argumentos = new NavigationEventArgs(modo);
             pagina.OnNavigatedTo(argumentos);
             Navigated?.Invoke(this, argumentos);
         }
@@ -76,7 +76,7 @@ namespace Microsoft.Phone.Controls
 
 namespace Microsoft.Phone.Shell
 {
-    public enum IdleDetectionMode { Enabled, Disabled }
+    public enum IdleDetectionMode { Disabled }
 
     public class LaunchingEventArgs : EventArgs { }
 

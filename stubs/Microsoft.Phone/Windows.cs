@@ -15,7 +15,7 @@ namespace System.Windows
 {
     public enum Visibility { Visible, Collapsed }
 
-    public enum FlowDirection { LeftToRight, RightToLeft }
+    public enum FlowDirection { LeftToRight }
 
     public delegate void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e);
 
@@ -25,8 +25,7 @@ namespace System.Windows
 
     public class DependencyPropertyChangedEventArgs : EventArgs
     {
-        internal DependencyPropertyChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        internal DependencyPropertyChangedEventArgs(object newValue) { NewValue = newValue; }
         public object NewValue { get; }
     }
 
@@ -63,7 +62,7 @@ namespace System.Windows
             object anterior = GetValue(dp);
             valores[dp] = value;
             if (!Equals(anterior, value))
-                dp.Metadatos?.AlCambiar?.Invoke(this, new DependencyPropertyChangedEventArgs(anterior, value));
+                dp.Metadatos?.AlCambiar?.Invoke(this, new DependencyPropertyChangedEventArgs(value));
         }
     }
 
@@ -91,8 +90,7 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception ex, bool handled) { ExceptionObject = ex; Handled = handled; }
-        public Exception ExceptionObject { get; }
+        public ApplicationUnhandledExceptionEventArgs(bool handled) { Handled = handled; }
         public bool Handled { get; set; }
     }
 
@@ -122,9 +120,9 @@ namespace System.Windows
         /// <summary>The phone's frame: the first one this app creates.</summary>
         internal PhoneApplicationFrame Marco;
 
-        internal bool NoControlada(Exception ex)
+        internal bool NoControlada()
         {
-            var argumentos = new ApplicationUnhandledExceptionEventArgs(ex, false);
+            var argumentos = new ApplicationUnhandledExceptionEventArgs(false);
             UnhandledException?.Invoke(this, argumentos);
             return argumentos.Handled;
         }
@@ -135,13 +133,13 @@ namespace System.Windows
         public static StreamResourceInfo GetResourceStream(Uri uriResource)
         {
             string carpeta = Path.GetDirectoryName(Current.GetType().Assembly.Location);
-            return new StreamResourceInfo(File.OpenRead(Path.Combine(carpeta, uriResource.OriginalString.TrimStart('/'))), null);
+            return new StreamResourceInfo(File.OpenRead(Path.Combine(carpeta, uriResource.OriginalString.TrimStart('/'))));
         }
     }
 
     public enum MessageBoxButton { OK, OKCancel }
 
-    public enum MessageBoxResult { None, OK, Cancel }
+    public enum MessageBoxResult { OK, Cancel }
 
     public static class MessageBox
     {
@@ -207,10 +205,12 @@ namespace System.Windows.Markup
 {
     public class XmlLanguage
     {
-        public string IetfLanguageTag { get; private set; }
-
-        public static XmlLanguage GetLanguage(string ietfLanguageTag) =>
-            new XmlLanguage { IetfLanguageTag = CultureInfo.GetCultureInfo(ietfLanguageTag).Name };
+        /// <summary>Throws, as the phone does, when the tag names no culture.</summary>
+        public static XmlLanguage GetLanguage(string ietfLanguageTag)
+        {
+            CultureInfo.GetCultureInfo(ietfLanguageTag);
+            return new XmlLanguage();
+        }
     }
 }
 
@@ -218,7 +218,7 @@ namespace System.Windows.Resources
 {
     public class StreamResourceInfo
     {
-        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; }
+        public StreamResourceInfo(Stream stream) { Stream = stream; }
         public Stream Stream { get; }
     }
 }

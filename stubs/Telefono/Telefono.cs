@@ -102,7 +102,7 @@ namespace Telefono
             }
             catch (Exception ex)
             {
-                if (Application.Current == null || !Application.Current.NoControlada(ex))
+                if (Application.Current == null || !Application.Current.NoControlada())
                 {
                     salida.WriteLine("Unhandled exception: " + ex.GetType().Name + ": " + ex.Message);
                     return false;

@@ -59,14 +59,5 @@ namespace Cartera.Resources {
                 return ResourceManager.GetString("ResourceLanguage", resourceCulture);
             }
         }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to CARTERA.
-        /// </summary>
-        public static string ApplicationTitle {
-            get {
-                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
-            }
-        }
     }
 }
