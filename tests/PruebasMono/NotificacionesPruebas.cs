@@ -97,7 +97,7 @@ namespace PruebasMono
         [Fact]
         public void UnCanalQueNoEsUriLlegaComoErrorDelCompleted()
         {
-            Assert.NotNull(Llamar(() => cliente.SuscribirMiTelefonoAsync(Telefono, "no es una uri")));
+            Assert.IsAssignableFrom<FaultException>(Llamar(() => cliente.SuscribirMiTelefonoAsync(Telefono, "no es una uri")));
         }
 
         public void Dispose()

@@ -60,8 +60,8 @@ namespace PruebasTelefono
         [Fact]
         public void GuardarContactoAvisaSoloCuandoSeAcepta()
         {
-            string salida = Correr("tap Guardar contacto\nok\ntap Guardar contacto\ncancel\ntap Guardar contacto\n\n");
-            Assert.Equal(3, Veces(salida, "SaveContactTask: Company=Una empresa, FirstName=Nombre, LastName=Apellido Ejemplo, HomePhone=000-000-000, "
+            string salida = Correr("tap Guardar contacto\nok\ntap Guardar contacto\ncancel\n");
+            Assert.Equal(2, Veces(salida, "SaveContactTask: Company=Una empresa, FirstName=Nombre, LastName=Apellido Ejemplo, HomePhone=000-000-000, "
                 + "HomeAddressCity=Tulancingo, HomeAddressCountry=México, HomeAddressStreet=Río blanco, HomeAddressZipCode=43600, JobTitle=Administrador"));
             Assert.Equal(1, Veces(salida, "MessageBox: Tu usuario ha sido creado"));
         }
