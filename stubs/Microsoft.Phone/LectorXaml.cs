@@ -108,6 +108,9 @@ namespace System.Windows
             return Valor(fuente, partes.Groups[1].Value);
         }
 
+        /// <summary>The path of a {Binding} expression.</summary>
+        internal static string Ruta(string expresion) => Enlace.Match(expresion).Groups[1].Value;
+
         internal static object Valor(object fuente, string ruta)
         {
             foreach (string parte in ruta.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))

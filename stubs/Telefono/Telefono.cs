@@ -177,9 +177,9 @@ namespace Telefono
         /// <summary>An item as its template's first {Binding} shows it.</summary>
         private static object Plantilla(DataTemplate plantilla, object item)
         {
-            string ruta = plantilla.Contenido.DescendantsAndSelf().SelectMany(e => e.Attributes())
+            string enlace = plantilla.Contenido.DescendantsAndSelf().SelectMany(e => e.Attributes())
                 .Select(a => a.Value).FirstOrDefault(v => v.StartsWith("{Binding"));
-            return ruta == null ? item : LectorXaml.Valor(item, ruta.Substring(8).Trim(' ', '}').Replace("Path=", ""));
+            return enlace == null ? item : LectorXaml.Valor(item, LectorXaml.Ruta(enlace));
         }
     }
 }
