@@ -53,6 +53,8 @@ namespace PruebasTelefono
         [Fact]
         public void LaTarjetaSeAgregaYSeRetiraSoloConOk()
         {
+            Assert.DoesNotContain("Unhandled exception", Telefono.Telefono.Correr(typeof(Cartera.App).Assembly, "tap Administrar membresía\ntap Agregar a cartera\n"));
+            Assert.Null(Tarjeta);
             Correr(AgregarMembresia + "tap Agregar a cartera\ncancel\n");
             Assert.Null(Tarjeta);
 
@@ -77,27 +79,30 @@ namespace PruebasTelefono
         [Fact]
         public void CadaCuponMuestraSusDatosYSuCodigoDeBarras()
         {
-            string[] pantallas = Correr(AgregarTarjeta + "tap Cupones\nselect lstCupones 1\nselect lstCupones 3\n");
-            Assert.StartsWith("/Paginas/PaginaCupon.xaml?puntos=270", pantallas[^3]);
-            Assert.Contains("  - 2: 30% de descuento en libro digital", pantallas[^3]);
-            Assert.Contains("TextBlock txtTitulo: Costo de envío gratis\nTextBlock txtPuntos: Costo: 0 puntos", pantallas[^2]);
+            string[] pantallas = Correr(AgregarTarjeta + "tap Cupones\nselect lstCupones 1\nselect lstCupones 3\nselect lstCupones -1\n");
+            Assert.StartsWith("/Paginas/PaginaCupon.xaml?puntos=270", pantallas[^4]);
+            Assert.Contains("  - 2: 30% de descuento en libro digital", pantallas[^4]);
+            Assert.Contains("TextBlock txtTitulo: Costo de envío gratis\nTextBlock txtPuntos: Costo: 0 puntos", pantallas[^3]);
             Assert.Contains("TextBlock txtTitulo: 20% en monedero digital\nTextBlock txtPuntos: Costo: 50 puntos\n"
                 + "TextBlock txtDescripcion: Por cada libro comprado con tu dispositivo recibe un 20% electrónico\n"
-                + "TextBlock txtFechaExpiracion: Fecha de expiración: " + DateTime.Today.AddDays(10) + "\nImage imgCodigoBarras: image 400x200", pantallas[^1]);
+                + "TextBlock txtFechaExpiracion: Fecha de expiración: " + DateTime.Today.AddDays(10) + "\nImage imgCodigoBarras: image 400x200", pantallas[^2]);
+            Assert.Contains("TextBlock txtTitulo: 20% en monedero digital", pantallas[^1]);
         }
 
         [Fact]
         public void AgregarUnCuponDescuentaSusPuntosYSinPuntosSeRechaza()
         {
             string salida = Telefono.Telefono.Correr(typeof(Cartera.App).Assembly,
-                AgregarTarjeta + "tap Cupones\nselect lstCupones 2\ntap Agregar\nselect lstCupones 3\n" + string.Concat(Enumerable.Repeat("tap Agregar\n", 5)) + "back\n");
+                AgregarTarjeta + "tap Cupones\ntap Agregar\nselect lstCupones 2\ntap Agregar\ntap Agregar\nselect lstCupones 3\n"
+                + string.Concat(Enumerable.Repeat("tap Agregar\ntap Retirar\nok\n", 4)) + "tap Agregar\nback\n");
             Assert.Equal("43", Tarjeta.CustomProperties["PuntosLibros"].Value);
             Assert.Equal("43 Puntos", Tarjeta.DisplayAvailableBalance);
             Assert.True(IsolatedStorageSettings.ApplicationSettings.TryGetValue("PuntosLibros", out int puntos));
             Assert.Equal(43, puntos);
             Assert.Single(salida.Split("MessageBox: No cuentas con suficientes puntos en tu cartera").Skip(1));
+            Assert.Single(salida.Split("MessageBox: Este cupón ya está en tu cartera").Skip(1));
             Assert.Contains("Membresía activa: Si, Balance de puntos: 43", Pantallas.De(salida).Last());
-            Assert.Contains("4 cupones, 2 en cartera", Pantallas.De(salida).Last());
+            Assert.Contains("4 cupones, 1 en cartera", Pantallas.De(salida).Last());
 
             var cupon = (Deal)Wallet.FindItem("3");
             Assert.Equal(new[] { "30% de descuento en libro digital", "Si compras un libro digital tendrás un 30% de descuento", "Válido solo en Colombia" },
@@ -111,7 +116,8 @@ namespace PruebasTelefono
         [Fact]
         public void RetirarUnCuponPideConfirmacion()
         {
-            Correr(AgregarTarjeta + "tap Cupones\nselect lstCupones 1\ntap Agregar\ntap Retirar\ncancel\n");
+            Assert.DoesNotContain("Unhandled exception", Telefono.Telefono.Correr(typeof(Cartera.App).Assembly, AgregarTarjeta + "tap Cupones\ntap Retirar\nok\n"));
+            Correr("tap Cupones\nselect lstCupones 1\ntap Agregar\ntap Retirar\ncancel\n");
             Assert.NotNull(Wallet.FindItem("2"));
             Correr(AgregarTarjeta.Replace(AgregarMembresia, "tap Administrar membresía\n") + "tap Cupones\nselect lstCupones 1\ntap Retirar\nok\n");
             Assert.Null(Wallet.FindItem("2"));

@@ -31,8 +31,10 @@ namespace Cartera
 
         private void lstCupones_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // SelectedItem is null when the selection is cleared, and the next line then throws.
+            // SelectedItem is null when the selection is cleared; the details shown then stay.
             cuponSeleccionado = lstCupones.SelectedItem as Cupon;
+            if (cuponSeleccionado == null)
+                return;
             txtTitulo.Text = cuponSeleccionado.Titulo;
             txtPuntos.Text = "Costo: " + cuponSeleccionado.PuntosLibros + " puntos";
             txtDescripcion.Text = cuponSeleccionado.Descripcion;
@@ -42,6 +44,15 @@ namespace Cartera
 
         private async void btnAgregarCartera_Tap(object sender, System.Windows.Input.GestureEventArgs e)
         {
+            if (cuponSeleccionado == null)
+                return;
+
+            // A coupon already in the wallet is not paid for again.
+            if (Wallet.FindItem(cuponSeleccionado.ID) != null)
+            {
+                MessageBox.Show("Este cupón ya está en tu cartera");
+                return;
+            }
 
             //Descontar puntos de membresia actual
             WalletTransactionItem membresia = null;
@@ -114,6 +125,9 @@ namespace Cartera
 
         private void btnRemoverCartera_Tap(object sender, System.Windows.Input.GestureEventArgs e)
         {
+            if (cuponSeleccionado == null)
+                return;
+
             MessageBoxResult response = MessageBox.Show("¿Deseas retirar este cupón de tu cartera?", "Eliminar cupón", MessageBoxButton.OKCancel);
 
             if (response == MessageBoxResult.Cancel)

@@ -107,6 +107,9 @@ namespace Cartera
 
         private void btnAgregarWallet_Tap(object sender, System.Windows.Input.GestureEventArgs e)
         {
+            if (membresia == null)
+                return;
+
             // The id "MembresiaLibros" must match the one passed to Wallet.FindItem in
             // btnRemover_Tap, or the card cannot be found to remove it.
             var item = new WalletTransactionItem("MembresiaLibros")
