@@ -36,8 +36,8 @@ namespace Controles_usuario
         }
 
         /// <summary>
-        /// Runs only when the value changes, so the empty default never loads an image;
-        /// RelativeOrAbsolute lets plain relative paths through.
+        /// Runs only when the value changes, so the empty default never loads an image, and an
+        /// empty or null value clears it; RelativeOrAbsolute lets plain relative paths through.
         /// </summary>
         private static void AsignarValor(DependencyObject sender,
             DependencyPropertyChangedEventArgs e)
@@ -45,7 +45,7 @@ namespace Controles_usuario
             ControlMosaico control = sender as ControlMosaico;
             if (control != null)
             {
-                control.imgControl.Source = new BitmapImage(
+                control.imgControl.Source = string.IsNullOrEmpty((string)e.NewValue) ? null : new BitmapImage(
                     new Uri(e.NewValue.ToString(), UriKind.RelativeOrAbsolute));
             }
         }

@@ -21,6 +21,12 @@ namespace PruebasTelefono
 
             mosaico.Imagen = "http://www.sitio-demo.example/b.png";
             Assert.Equal("http://www.sitio-demo.example/b.png", ((BitmapImage)imagen.Source).UriSource.OriginalString);
+
+            mosaico.Imagen = null;
+            Assert.Null(imagen.Source);
+            mosaico.Imagen = "/Assets/fotos.png";
+            mosaico.Imagen = "";
+            Assert.Null(imagen.Source);
         }
     }
 }
