@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml;
@@ -13,13 +15,19 @@ namespace Servicio_Notificacion
         public void SuscribirMiTelefono(Guid IdTelefono, string canalURI)
         {
             Uri URIRecibida = new Uri(canalURI);
-            if (URISuscripcion.ContainsKey(IdTelefono))
+            // Only channels of the push notification service are accepted.
+            if (URIRecibida.Host != HostCanales && !URIRecibida.Host.EndsWith("." + HostCanales))
+                throw new ArgumentException("El canal no es del servicio de notificaciones", "canalURI");
+            lock (URISuscripcion)
             {
-                URISuscripcion[IdTelefono] = URIRecibida;
-            }
-            else
-            {
-                URISuscripcion.Add(IdTelefono, URIRecibida);
+                if (URISuscripcion.ContainsKey(IdTelefono))
+                {
+                    URISuscripcion[IdTelefono] = URIRecibida;
+                }
+                else
+                {
+                    URISuscripcion.Add(IdTelefono, URIRecibida);
+                }
             }
         }
         public void InsertarInformacionRaw(string mensajeRaw)
@@ -79,7 +87,10 @@ namespace Servicio_Notificacion
         }
         private static void InsertarInformacionURLSuscritas(byte[] informacionRecibida, string tipoNotificacion)
         {
-            foreach (Uri canalSubscrito in URISuscripcion.Values)
+            Uri[] canales;
+            lock (URISuscripcion)
+                canales = URISuscripcion.Values.ToArray();
+            foreach (Uri canalSubscrito in canales)
             {
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(canalSubscrito);
                 webRequest.Method = "POST";
@@ -106,17 +117,25 @@ namespace Servicio_Notificacion
                         webRequest.Headers.Add("X-NotificationClass", ((int)IntervalosDeValores.RawInmediato).ToString());
                         break;
                 }
-                using (Stream requestStream = webRequest.GetRequestStream())
+                try
                 {
-                    requestStream.Write(informacionRecibida, 0, informacionRecibida.Length);
+                    using (Stream requestStream = webRequest.GetRequestStream())
+                    {
+                        requestStream.Write(informacionRecibida, 0, informacionRecibida.Length);
+                    }
+                    using (HttpWebResponse respuestaWebPush = (HttpWebResponse)webRequest.GetResponse())
+                    {
+                    }
                 }
-                using (HttpWebResponse respuestaWebPush = (HttpWebResponse)webRequest.GetResponse())
+                catch (WebException)
                 {
+                    // A channel that has expired or fails does not keep the others from being notified.
                 }
 
             }
         }
         private static Dictionary<Guid, Uri> URISuscripcion = new Dictionary<Guid, Uri>();
+        private static readonly string HostCanales = ConfigurationManager.AppSettings["HostCanales"] ?? "notify.live.net";
 
         public enum IntervalosDeValores
         {

@@ -95,9 +95,19 @@ namespace PruebasMono
         }
 
         [Fact]
-        public void UnCanalQueNoEsUriLlegaComoErrorDelCompleted()
+        public void UnCanalQueFallaNoDejaSinNotificacionALosDemas()
+        {
+            Assert.Null(Llamar(() => cliente.SuscribirMiTelefonoAsync(Guid.NewGuid(), "http://localhost:18736/sin-servicio/")));
+            Assert.Null(Llamar(() => cliente.SuscribirMiTelefonoAsync(Telefono, Canal + "a/")));
+            Assert.Null(Llamar(() => cliente.InsertarInformacionRawAsync("hola")));
+            Assert.Equal("/a/", Recibida()[0]);
+        }
+
+        [Fact]
+        public void UnCanalQueNoEsUriODeOtroHostLlegaComoErrorDelCompleted()
         {
             Assert.IsAssignableFrom<FaultException>(Llamar(() => cliente.SuscribirMiTelefonoAsync(Telefono, "no es una uri")));
+            Assert.IsAssignableFrom<FaultException>(Llamar(() => cliente.SuscribirMiTelefonoAsync(Telefono, "http://otro.example/canal/")));
         }
 
         public void Dispose()
