@@ -58,32 +58,32 @@ namespace Servicio_Notificacion
         }
         public void InsertaInformacionTile(string tituloTile, int contadorTile, string direccionImagenTile)
         {
-            MemoryStream mmsTitle = new MemoryStream();
-            XmlWriter xWriteTitle = XmlWriter.Create(mmsTitle);
+            MemoryStream mmsTile = new MemoryStream();
+            XmlWriter xWriteTile = XmlWriter.Create(mmsTile);
 
-            xWriteTitle.WriteStartDocument();
+            xWriteTile.WriteStartDocument();
 
-            xWriteTitle.WriteStartElement("wp", "Notification", "WPNotification");
-            xWriteTitle.WriteStartElement("wp", "Tile", "WPNotification");
-            xWriteTitle.WriteStartElement("wp", "BackgroundImage", "WPNotification");
+            xWriteTile.WriteStartElement("wp", "Notification", "WPNotification");
+            xWriteTile.WriteStartElement("wp", "Tile", "WPNotification");
+            xWriteTile.WriteStartElement("wp", "BackgroundImage", "WPNotification");
             
-            xWriteTitle.WriteValue(direccionImagenTile);
-            xWriteTitle.WriteEndElement();
+            xWriteTile.WriteValue(direccionImagenTile);
+            xWriteTile.WriteEndElement();
 
-            xWriteTitle.WriteStartElement("wp", "Count", "WPNotification");
-            xWriteTitle.WriteValue(contadorTile);
-            xWriteTitle.WriteEndElement();
+            xWriteTile.WriteStartElement("wp", "Count", "WPNotification");
+            xWriteTile.WriteValue(contadorTile);
+            xWriteTile.WriteEndElement();
 
-            xWriteTitle.WriteStartElement("wp", "Title", "WPNotification");
-            xWriteTitle.WriteValue(tituloTile);
-            xWriteTitle.WriteEndElement();
+            xWriteTile.WriteStartElement("wp", "Title", "WPNotification");
+            xWriteTile.WriteValue(tituloTile);
+            xWriteTile.WriteEndElement();
 
 
-            xWriteTitle.WriteEndElement();
-            xWriteTitle.WriteEndDocument();
-            xWriteTitle.Flush();
+            xWriteTile.WriteEndElement();
+            xWriteTile.WriteEndDocument();
+            xWriteTile.Flush();
 
-            InsertarInformacionURLSuscritas(mmsTitle.ToArray(), "tile");
+            InsertarInformacionURLSuscritas(mmsTile.ToArray(), "tile");
         }
         private static void InsertarInformacionURLSuscritas(byte[] informacionRecibida, string tipoNotificacion)
         {
