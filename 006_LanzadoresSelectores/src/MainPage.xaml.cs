@@ -256,8 +256,7 @@ namespace LanzadoresSelectores
                 {
                     using (var bw = new BinaryWriter(sw))
                     {
-                        Stream recurso = sri.Stream;
-                        long tamanioBuffer = recurso.Length;
+                        long tamanioRecurso = sri.Stream.Length;
                         // Crear un buffer para contener los datos
                         var buffer = new byte[32];
                         int bytes;
@@ -267,7 +266,7 @@ namespace LanzadoresSelectores
                             // The loop ends when the byte count reaches the length of the resource
                             // stream. For example, a 100-byte file is read as 32, 32, 32 and 4
                             // bytes.
-                            while (total < tamanioBuffer)
+                            while (total < tamanioRecurso)
                             {
                                 // Read can return fewer bytes than the buffer holds, and only the
                                 // count actually returned is written and added to the total.

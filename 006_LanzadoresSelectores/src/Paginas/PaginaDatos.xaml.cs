@@ -30,9 +30,9 @@ namespace LanzadoresSelectores
 
         private void btnSelectorNumero_Tap(object sender, GestureEventArgs e)
         {
-            PhoneNumberChooserTask tareTelefono = new PhoneNumberChooserTask();
-            tareTelefono.Completed += new EventHandler<PhoneNumberResult>(tareaTelefono_Completed);
-            tareTelefono.Show();
+            PhoneNumberChooserTask tareaTelefono = new PhoneNumberChooserTask();
+            tareaTelefono.Completed += new EventHandler<PhoneNumberResult>(tareaTelefono_Completed);
+            tareaTelefono.Show();
         }
 
         void tareaTelefono_Completed(object sender, PhoneNumberResult e)
