@@ -55,8 +55,7 @@ namespace Cartera
             }
 
             //Descontar puntos de membresia actual
-            WalletTransactionItem membresia = null;
-            membresia = Wallet.FindItem("MembresiaLibros") as WalletTransactionItem;
+            WalletTransactionItem membresia = Wallet.FindItem("MembresiaLibros") as WalletTransactionItem;
             int puntos = 0;
             CustomWalletProperty propiedadPuntos = null;
 

@@ -157,7 +157,6 @@ namespace Cartera
                 if (walletItemToRemove != null)
                 {
                     Wallet.Remove(walletItemToRemove);
-                    walletItemToRemove = null;
                 }
             }
         }
