@@ -118,8 +118,7 @@ namespace ServicioPrueba
         {
             // In the default unchecked context int addition wraps on overflow instead of throwing,
             // so 2147483647 + 1 returns -2147483648 to the client.
-            int resultado = numero1 + numero2;
-            return resultado;
+            return numero1 + numero2;
         }
 
         #endregion
